@@ -1,0 +1,67 @@
+using UnityEngine;
+
+
+[RequireComponent (typeof(BoxCollider))]
+public class leaves_Drag : MonoBehaviour {
+
+	public event System.Action ActionDownEvent;
+	public event System.Action ActionMoveEvent;
+	public event System.Action ActionUpEvent;
+
+	private Vector3 screenPoint;
+	private Vector3 offset;
+	
+	public Vector3 Pos; 
+
+	
+	void Start () {
+
+		Pos = this.transform.localPosition;
+	
+	}
+	public void OnMouseDown() {
+
+
+		GameObject.Find("touch").GetComponent<AudioSource>().Play();
+			GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
+		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+
+		gameObject.GetComponent<tk2dSprite>().SortingOrder = 50;
+
+		if(ActionDownEvent != null)
+		{
+			ActionDownEvent();
+		}
+	}   
+	void OnMouseDrag()     
+	{      
+		
+
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);       
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint)+offset;       
+		gameObject.transform.position = new Vector3(curPosition.x,curPosition.y,0); 
+
+
+		if(ActionMoveEvent != null)
+		{
+			ActionMoveEvent();
+		}
+	}
+	
+	void OnMouseUp()     {    
+		
+		GameObject.Find("click").GetComponent<AudioSource>().Play();
+		GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
+		Cursor.visible = true;
+
+		gameObject.transform.localPosition=Pos;
+
+			gameObject.GetComponent<tk2dSprite>().SortingOrder = 8;
+		if(ActionUpEvent != null)
+		{
+			ActionUpEvent();
+		}
+
+	}  
+
+}
