@@ -106,8 +106,8 @@ public class packing : MonoBehaviour
 		GameObject.Find ("door").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("Arrow").GetComponent<tk2dSprite> ().color=new Color(1f,1f,1f,0f);
 		GameObject.Find ("door").GetComponent<tk2dSprite> ().color=new Color(1f,1f,1f,0f);
-		GameObject.Find ("backtire").AddComponent<LoopRotate> ();	
-		GameObject.Find ("fronttire").AddComponent<LoopRotate> ();	
+		GameObject.Find ("backtire").AddComponent<Rootate> ();	
+		GameObject.Find ("fronttire").AddComponent<Rootate> ();	
 		iTween.Resume (GameObject.Find ("backtire"));
 		iTween.Resume (GameObject.Find ("fronttire"));
 		GameObject.Find ("trucksound").GetComponent<AudioSource> ().Play ();

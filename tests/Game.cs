@@ -1,0 +1,29 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is the game's own, one scene at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// A scene played through the console player, command by command, as a user types them into
+// `dotnet run --project player -- SCENE`; each call returns what the player printed meanwhile.
+sealed class Game
+{
+	readonly StringWriter output = new StringWriter ();
+
+	public Game (string scene)
+	{
+		Engine.output = output;
+		Player.Load (scene);
+	}
+
+	public string Do (params string[] commands)
+	{
+		output.GetStringBuilder ().Clear ();
+		foreach (string command in commands)
+			Player.Command (command);
+		return output.ToString ();
+	}
+
+	public string Show (string name) => Do ("show " + name);
+}
