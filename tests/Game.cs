@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -26,4 +28,8 @@ sealed class Game
 	}
 
 	public string Show (string name) => Do ("show " + name);
+
+	public string Rotation (string name) => Regex.Match (Show (name), @"rotation \S+").Value;
+
+	public float Y (string name) => float.Parse (Regex.Match (Show (name), @"position \([^,]+, ([^,]+),").Groups [1].Value, CultureInfo.InvariantCulture);
 }
