@@ -63,9 +63,12 @@ static class Scenes
 		Sounds ("showersound");
 		Particles ("water");
 		GameObject olives = Make ("Olives");
-		for (int i = 1; i <= 6; i++)
-			Collide (Sprite ("olive" + i, spots [(i - 1) / 2 * 2] + (i % 2 - 0.5f) * 0.6f, spots [(i - 1) / 2 * 2 + 1] + 1.8f, 1, olives), false)
+		for (int i = 1; i <= 6; i++) {
+			// two olives on each tree
+			Vector3 tree = GameObject.Find ("tree" + (i + 1) / 2).transform.position;
+			Collide (Sprite ("olive" + i, tree.x + (i % 2 - 0.5f) * 0.6f, tree.y + 0.3f, 1, olives), false)
 				.transform.localScale = new Vector3 (0, 0, 1);
+		}
 		Sprite ("basket", -0.2457757f, -6);
 		rambi.AddComponent<farming> ();
 	}

@@ -282,6 +282,7 @@ namespace UnityEngine
 			invokes.Clear ();
 			doomed.Clear ();
 			pressed = null;
+			dragged = false;
 			levelToLoad = null;
 		}
 

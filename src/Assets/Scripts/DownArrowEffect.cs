@@ -3,7 +3,7 @@ using UnityEngine;
 // The arrow bobs up and down in a loop, through iTween so that iTween.Stop on the arrow ends it.
 public class DownArrowEffect : MonoBehaviour {
 
-	protected string axis = "y";
+	protected virtual string axis => "y";
 	float home;
 
 	void Start () {
