@@ -1,37 +1,29 @@
 // The scenes' objects, built in code as the Unity scenes hold them: each scene holds what its scripts
 // find by name (../shared/DESIGN.md), wired as the scripts expect. A button or collider that a script
 // enables later starts disabled; drop targets and draggables stand apart.
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 static class Scenes
 {
+	static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> {
+		["farming"] = Farming,
+		["separateLeaves"] = SeparateLeaves,
+		["washing"] = Washing,
+		["oilextraction"] = OilExtraction,
+		["fillingbottel"] = FillingBottel,
+		["BottelCover"] = BottelCover,
+		["packing"] = Packing,
+	};
+
+	// Builds the scene's objects; false when the scene is not in this project.
 	public static bool Build (string scene)
 	{
-		switch (scene) {
-		case "farming":
-			Farming ();
-			return true;
-		case "separateLeaves":
-			SeparateLeaves ();
-			return true;
-		case "washing":
-			Washing ();
-			return true;
-		case "oilextraction":
-			OilExtraction ();
-			return true;
-		case "fillingbottel":
-			FillingBottel ();
-			return true;
-		case "BottelCover":
-			BottelCover ();
-			return true;
-		case "packing":
-			Packing ();
-			return true;
-		default:
+		if (!scenes.TryGetValue (scene, out Action build))
 			return false;
-		}
+		build ();
+		return true;
 	}
 
 	static void Farming ()
