@@ -1,5 +1,5 @@
 // The scenes' objects, built in code as the Unity scenes hold them: each scene holds what its scripts
-// find by name (../shared/DESIGN.md), wired as the scripts expect. A button or collider that a script
+// find by name, wired as the scripts expect. A button or collider that a script
 // enables later starts disabled; drop targets and draggables stand apart.
 using System;
 using System.Collections.Generic;
