@@ -13,6 +13,8 @@ public class WashingTests
 		game.Do ("drag olive2 Box", "drag olive3 Box", "wait 4");
 		Assert.Contains ("alpha 0", game.Show ("dust1"));
 		Assert.Contains ("alpha 1", game.Show ("water1"));
+		Assert.Contains ("Arrow: active, position (6.27, ", game.Show ("Arrow"));
+		Assert.Contains ("alpha 1", game.Show ("Arrow"));
 		game.Do ("drag olive1 Box1", "drag olive2 Box1", "drag olive3 Box1", "wait 5");
 		Assert.Contains ("olive1: active, position (8.39, -1.71, 0)", game.Show ("olive1"));
 		Assert.Contains ("tk2dButton on", game.Show ("Onbtn"));
@@ -23,6 +25,7 @@ public class WashingTests
 		Assert.Contains ("alpha 0", game.Show ("water1"));
 		game.Do ("wait 7");
 		Assert.Contains ("alpha 1", game.Show ("dust1"));
+		Assert.Contains ("alpha 1", game.Show ("Arrow"));
 		game.Do ("drag olive1 Box", "drag olive2 Box", "drag olive3 Box", "wait 4",
 			"drag olive1 Box1", "drag olive2 Box1", "drag olive3 Box1", "wait 5", "tap Onbtn", "wait 8");
 		Assert.Contains ("Next: active, position (13.08, -2.48, 0)", game.Show ("Next"));

@@ -137,8 +137,8 @@ public class farming : MonoBehaviour {
         GameObject.Find("sed").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
         GameObject.Find("seed").transform.localPosition = new Vector2(0.38f, 0.77f);
         GameObject.Find("sed").transform.localPosition = new Vector2(0.30f, 0.59f);
-        iTween.MoveTo(GameObject.Find("mud" +GameManager.Instance.mudcount), iTween.Hash("y", GameObject.Find("mud" + GameManager.Instance.mudcount).transform.position.y + 0.2f, "isLocal", true, "time", 1.0f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
-        iTween.MoveTo(GameObject.Find("mud" + GameManager.Instance.mudcount + GameManager.Instance.mudcount), iTween.Hash("y", GameObject.Find("mud" + GameManager.Instance.mudcount + GameManager.Instance.mudcount).transform.position.y + 0.2f, "isLocal", true, "time", 1.0f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
+        iTween.MoveTo(GameObject.Find("mud" +GameManager.Instance.mudcount), iTween.Hash("y", GameObject.Find("mud" + GameManager.Instance.mudcount).transform.localPosition.y + 0.2f, "isLocal", true, "time", 1.0f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
+        iTween.MoveTo(GameObject.Find("mud" + GameManager.Instance.mudcount + GameManager.Instance.mudcount), iTween.Hash("y", GameObject.Find("mud" + GameManager.Instance.mudcount + GameManager.Instance.mudcount).transform.localPosition.y + 0.2f, "isLocal", true, "time", 1.0f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
         iTween.ScaleTo(GameObject.Find("mud" + GameManager.Instance.mudcount),iTween.Hash("x",0.7,"y",0.7,"isLocal",true,"delay",0.5f,"time",1.0f, "easetype",iTween.EaseType.linear,"oncomplete","","oncompletetarget",this.gameObject));
         iTween.ScaleTo(GameObject.Find("mud" +GameManager.Instance.mudcount+GameManager.Instance.mudcount), iTween.Hash("x", 0.7, "y", 0.7, "isLocal", true, "delay", 0.5f, "time", 1.0f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
     }

@@ -145,7 +145,7 @@ public class washing : MonoBehaviour
 		}
 		GameObject.Find ("Arrow").transform.position = new Vector2 (pX, pY);
 		GameObject.Find ("Arrow").AddComponent<DownArrowEffect> ();
-		GameObject.Find ("Arrow").GetComponent<tk2dSprite> ().color=new Color(1f,1f,1f,0f);
+		GameObject.Find ("Arrow").GetComponent<tk2dSprite> ().color=new Color(1f,1f,1f,1f);
 	}
 	void aajaNext(){
 		iTween.MoveTo (GameObject.Find ("Next"), iTween.Hash ("x",13.08, "y",-2.48, "isLocal", true, "delay", .5f, "time",1f, "easetype", iTween.EaseType.easeInOutQuad, "oncomplete", "", "oncompletetarget", this.gameObject));
