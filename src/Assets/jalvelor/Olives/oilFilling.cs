@@ -54,35 +54,35 @@ public class oilFilling : MonoBehaviour {
 		iTween.RotateTo(GameObject.Find("valve"+n),iTween.Hash("z",-710.0f,"time",2.0f, "easeType", iTween.EaseType.linear));
 		GameObject.Find("valve"+n).GetComponent<tk2dButton>().enabled=false;
 		
-		int angle = Random.Range(1, 7);
+		int num = Random.Range(1, 7);
 		
 		
-		if(angle==1)
+		if(num==1)
 		{
 			GameObject.Find("amazing").GetComponent<AudioSource>().Play();
 			
 		}
-		if(angle==2)
+		if(num==2)
 		{
 			GameObject.Find("hurrah").GetComponent<AudioSource>().Play();
 			
 		}
-		if(angle==3)
+		if(num==3)
 		{
 			GameObject.Find("rbest").GetComponent<AudioSource>().Play();
 			
 		}		
-		if(angle==4)
+		if(num==4)
 		{
 			GameObject.Find("goodwork").GetComponent<AudioSource>().Play();
 			
 		}
-		if(angle==5)
+		if(num==5)
 		{
 			GameObject.Find("nicework").GetComponent<AudioSource>().Play();
 			
 		}
-		if(angle==6)
+		if(num==6)
 		{
 			GameObject.Find("didit").GetComponent<AudioSource>().Play();
 			

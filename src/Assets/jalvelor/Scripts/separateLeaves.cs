@@ -51,33 +51,33 @@ public class separateLeaves : MonoBehaviour {
 	void leavebtn(int n)
 	{
 		count++;
-		int angle = Random.Range(1, 7);
-		if(angle==1)
+		int num = Random.Range(1, 7);
+		if(num==1)
 		{
 			GameObject.Find("1").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("amazing").GetComponent<AudioSource>().Play();
 		}
-		if(angle==2)
+		if(num==2)
 		{
 			GameObject.Find("2").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("hurrah").GetComponent<AudioSource>().Play();
 		}
-		if(angle==3)
+		if(num==3)
 		{
 			GameObject.Find("3").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("rbest").GetComponent<AudioSource>().Play();
 		}		
-		if(angle==4)
+		if(num==4)
 		{
 			GameObject.Find("1").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("goodwork").GetComponent<AudioSource>().Play();
 		}
-		if(angle==5)
+		if(num==5)
 		{
 			GameObject.Find("2").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("nicework").GetComponent<AudioSource>().Play();
 		}
-		if(angle==6)
+		if(num==6)
 		{
 			GameObject.Find("3").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("didit").GetComponent<AudioSource>().Play();	
